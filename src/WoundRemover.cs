@@ -1,0 +1,86 @@
+using UnityEngine;
+
+/// <summary>
+/// Dragged wound remover; after three wounds it reveals the plaster and its hint.
+/// </summary>
+public class WoundRemover : MonoBehaviour {
+	
+	public Camera cam;
+
+	float maxWidth;
+	float maxHeight;
+	
+	Color color;
+	int intWound;
+	
+	// Use this for initialization
+	void Start () {
+		intWound = 0;
+		if(cam == null){
+			cam = Camera.main;
+		}
+		Vector3 upperCorner = new Vector3(Screen.width,Screen.height,0);
+		Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
+		float targetHeight = renderer.bounds.extents.x;
+		float targetheight = renderer.bounds.extents.y;
+		maxWidth = targetWidth.x-targetHeight;
+		maxHeight = targetWidth.y-targetheight;
+		
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		foreach (Touch t in Input.touches)
+		{
+			if (t.phase == TouchPhase.Moved)
+			{
+				
+				Vector3 mousePosition = cam.ScreenToWorldPoint(Input.mousePosition);
+				Vector3 targetPos = new Vector3(mousePosition.x, mousePosition.y, 0);
+        		float targetWidth  = Mathf.Clamp(targetPos.x, -maxWidth, maxWidth);
+				// Unlike the other tools, this one clamps y as well as x.
+				float targetHeight = Mathf.Clamp(targetPos.y, -maxHeight, maxHeight);
+				targetPos = new Vector3(targetWidth,targetHeight,targetPos.z);
+        		transform.position = Vector3.MoveTowards(transform.position,targetPos, Time.deltaTime * 5.0f);
+			
+			}
+		
+		}
+		
+		// Three must match the wound count in the scene.
+		if(intWound==3){
+			
+			Destroy (transform.gameObject);
+				GameObject.Find("woundanim").renderer.enabled = false;
+				
+				GameObject.Find("plastanim").renderer.enabled = true;
+				GameObject.Find("wound-hint").renderer.enabled = false;
+				GameObject.Find("plast-hint").renderer.enabled = true;
+			
+		}
+		
+	}
+	
+	
+	void OnTriggerEnter2D(Collider2D col){
+		
+		if(col.transform.tag.Equals("wound")){
+			
+			color = col.renderer.material.color;
+			// 0.2 alpha per entry; a wound at full alpha is removed on its fifth touch.
+			color.a -= 0.2f;
+			col.renderer.material.color = color;
+			if (col.renderer.material.color.a < 0.1) 
+			{
+				
+				Debug.Log("Pimple int:"+intWound);
+				Destroy (col.gameObject);
+				intWound++;
+			}
+			
+		}
+		
+		
+	}
+}
