@@ -50,8 +50,8 @@ public class Injection : MonoBehaviour {
 					Vector3 mousePosition = cam.ScreenToWorldPoint(Input.mousePosition);
 					Vector3 targetPos = new Vector3(mousePosition.x, mousePosition.y, 0);
 	        		float targetWidth  = Mathf.Clamp(targetPos.x, -maxWidth, maxWidth);
-					float targetHeight = Mathf.Clamp(targetPos.y, -maxHeight, maxWidth);
-					targetPos = new Vector3(targetWidth,targetPos.y,targetPos.z);
+					float targetHeight = Mathf.Clamp(targetPos.y, -maxHeight, maxHeight);
+					targetPos = new Vector3(targetWidth,targetHeight,targetPos.z);
 	        		transform.position = Vector3.MoveTowards(transform.position,targetPos, Time.deltaTime * 5.0f);
 				
 				}

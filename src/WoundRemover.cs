@@ -39,7 +39,6 @@ public class WoundRemover : MonoBehaviour {
 				Vector3 mousePosition = cam.ScreenToWorldPoint(Input.mousePosition);
 				Vector3 targetPos = new Vector3(mousePosition.x, mousePosition.y, 0);
         		float targetWidth  = Mathf.Clamp(targetPos.x, -maxWidth, maxWidth);
-				// Unlike the other tools, this one clamps y as well as x.
 				float targetHeight = Mathf.Clamp(targetPos.y, -maxHeight, maxHeight);
 				targetPos = new Vector3(targetWidth,targetHeight,targetPos.z);
         		transform.position = Vector3.MoveTowards(transform.position,targetPos, Time.deltaTime * 5.0f);

@@ -227,4 +227,49 @@ public class JobTests {
 		}
 		Assert.Equal("HandleInterstitialLoaded event received.\nHandleInterstitialOpened event received\nHandleInterstitialClosing event received\nHandleInterstitialClosed event received\n", output.ToString().Replace("\r", ""));
 	}
+	
+	[Fact]
+	public void ToolTappedOutOfItsStepOrBeforeThePreviousToolIsDoneDoesNothing(){
+		Open("treatment1");
+		Play("tap injection", "tap plast", "tap cream", "tap btnNext");
+		Assert.Null(GameObject.Find("injection(Clone)"));
+		Assert.False(Shown("injection-hint") || Shown("cream-hint") || Shown("happy"));
+		Assert.Equal("treatment1", Application.loadedLevelName);
+		Play("tap germ-killer", "tap injection");
+		Assert.Null(GameObject.Find("injection(Clone)"));
+		Assert.False(Shown("injection-hint"));
+	}
+	
+	[Fact]
+	public void NextCannotBeHitBeforeAPatientIsPicked(){
+		Open("patientselection");
+		Play("click btnNext", "tap btnNext");
+		Assert.Equal("patientselection", Application.loadedLevelName);
+	}
+	
+	[Fact]
+	public void GameoverWithPatientUnsetShowsTheGirlAndRestartsHers(){
+		Open("gameover");
+		Assert.True(Shown("bgGirl"));
+		Assert.False(Shown("bgBoy"));
+		Play("tap btnRestart");
+		Assert.Equal("treatment2", Application.loadedLevelName);
+	}
+	
+	[Theory]
+	[InlineData(0, "germ-killer")]
+	[InlineData(1, "injection")]
+	[InlineData(2, "cotton-buds")]
+	public void ToolDraggedPastTheTopEdgeStopsAtTheEdge(int step, string tool){
+		Treat(step);
+		Play("tap " + tool);
+		Vector3 above = Camera.main.WorldToScreenPoint(new Vector3(-7f, 8f, 0f));
+		for(int i = 0; i < 150; i++){
+			Input.SetTouch(TouchPhase.Moved, above);
+			Application.RunFrame();
+		}
+		GameObject clone = GameObject.Find(tool + "(Clone)");
+		float top = Camera.main.ScreenToWorldPoint(new Vector3(0f, Screen.height, 0f)).y;
+		Assert.Equal(top - clone.renderer.bounds.extents.y, clone.transform.position.y, 3);
+	}
 }
