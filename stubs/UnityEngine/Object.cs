@@ -6,11 +6,13 @@ namespace UnityEngine {
 
 	public class Object {
 		
+		/// <summary>
+		/// False for a missing or destroyed object.
+		/// </summary>
 		public static implicit operator bool(Object o){
-			return o != null && o.alive;
+			GameObject g = o as GameObject;
+			return o != null && (g == null || !g.destroyed);
 		}
-		
-		internal virtual bool alive { get { return true; } }
 		
 		/// <summary>
 		/// Clones a GameObject and its components into the loaded level.
@@ -55,8 +57,6 @@ namespace UnityEngine {
 			}
 		}
 		
-		internal override bool alive { get { return !destroyed; } }
-		
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		
 		public Collider2D collider2D { get { return GetComponent<Collider2D>(); } }
@@ -86,8 +86,6 @@ namespace UnityEngine {
 		
 		public GameObject gameObject;
 		
-		internal override bool alive { get { return gameObject; } }
-		
 		public Transform transform { get { return gameObject.transform; } }
 		
 		public string name { get { return gameObject.name; } }
@@ -102,7 +100,7 @@ namespace UnityEngine {
 			return gameObject.GetComponent<T>();
 		}
 		
-		internal virtual Component CloneTo(GameObject clone){
+		internal Component CloneTo(GameObject clone){
 			Component c = (Component)MemberwiseClone();
 			c.gameObject = clone;
 			return c;
@@ -129,13 +127,6 @@ namespace UnityEngine {
 		public Material material = new Material();
 		
 		public Bounds bounds { get { return new Bounds(new Vector3(size.x / 2, size.y / 2, 0)); } }
-		
-		internal override Component CloneTo(GameObject clone){
-			Renderer r = (Renderer)base.CloneTo(clone);
-			r.material = new Material();
-			r.material.color = material.color;
-			return r;
-		}
 	}
 	
 	public class SpriteRenderer : Renderer {
