@@ -23,11 +23,11 @@ public class GermKiller : MonoBehaviour {
 			cam = Camera.main;
 		}
 		Vector3 upperCorner = new Vector3(Screen.width,Screen.height,0);
-		Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
-		float targetHeight = renderer.bounds.extents.x;
-		float targetheight = renderer.bounds.extents.y;
-		maxWidth = targetWidth.x-targetHeight;
-		maxHeight = targetWidth.y-targetheight;
+		Vector3 worldCorner = cam.ScreenToWorldPoint(upperCorner);
+		float halfWidth = renderer.bounds.extents.x;
+		float halfHeight = renderer.bounds.extents.y;
+		maxWidth = worldCorner.x-halfWidth;
+		maxHeight = worldCorner.y-halfHeight;
 		
 		
 	}
@@ -41,9 +41,9 @@ public class GermKiller : MonoBehaviour {
 				
 				Vector3 mousePosition = cam.ScreenToWorldPoint(Input.mousePosition);
 				Vector3 targetPos = new Vector3(mousePosition.x, mousePosition.y, 0);
-        		float targetWidth  = Mathf.Clamp(targetPos.x, -maxWidth, maxWidth);
-				float targetHeight = Mathf.Clamp(targetPos.y, -maxHeight, maxHeight);
-				targetPos = new Vector3(targetWidth,targetHeight,targetPos.z);
+        		float targetX = Mathf.Clamp(targetPos.x, -maxWidth, maxWidth);
+				float targetY = Mathf.Clamp(targetPos.y, -maxHeight, maxHeight);
+				targetPos = new Vector3(targetX,targetY,targetPos.z);
         		transform.position = Vector3.MoveTowards(transform.position,targetPos, Time.deltaTime * 5.0f);
 			
 			}
