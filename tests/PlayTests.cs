@@ -7,10 +7,10 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each job of shared/JOBS.md played through the start's levels with a player's taps, clicks,
+/// Each part of the game played through the start's levels with a player's taps, clicks,
 /// drags and waits.
 /// </summary>
-public class JobTests {
+public class PlayTests {
 	
 	/// <summary>
 	/// The commands that play each tool's step to its end.
@@ -22,7 +22,7 @@ public class JobTests {
 		Rub("wound-remover", "wound3", "wound1")
 	};
 	
-	public JobTests(){
+	public PlayTests(){
 		PlayerPrefs.DeleteAll();
 		Host.Begin();
 	}
