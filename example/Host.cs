@@ -1,4 +1,4 @@
-// The start: it does the engine's part for the game's scripts and no more. It builds the five
+// The host: it does the engine's part for the game's scripts and no more. It builds the five
 // levels that the scripts load, in code, with blank placeholder sprites, loads main, and turns
 // typed lines into taps, clicks, drags and waits.
 using System;

@@ -7,7 +7,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each part of the game played through the start's levels with a player's taps, clicks,
+/// Each part of the game played through the host's levels with a player's taps, clicks,
 /// drags and waits.
 /// </summary>
 public class PlayTests {

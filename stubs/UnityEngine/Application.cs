@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's frame loop and levels: only the members that the game's scripts
-// call, plus the few that the start needs (register a level, run one frame). Not the engine.
+// call, plus the few that the host needs (register a level, run one frame). Not the engine.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's input, screen, camera and 2D ray casts: only the members that the
-// game's scripts call, plus the few that the start needs (set a frame's input). Not the engine.
+// game's scripts call, plus the few that the host needs (set a frame's input). Not the engine.
 namespace UnityEngine {
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's objects and components: only the members that the game's scripts
-// call, plus the few that the start needs to build a level. Not the engine.
+// call, plus the few that the host needs to build a level. Not the engine.
 using System.Collections.Generic;
 
 namespace UnityEngine {
